@@ -1,0 +1,47 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Timer : MonoBehaviour
+{
+	public static int HEALTH;
+	public int distance;
+	/// <summary>
+	/// Countdown step. Calls 1–5 show the count, call 6 shows " GO ", and call 7 onward clears both
+	/// texts.
+	/// </summary>
+	public virtual void  subtract()
+	{
+		HEALTH= HEALTH+1;
+		GameObject.Find("Start").GetComponent<GUIText>().text =""+HEALTH;
+		if (HEALTH > 5)
+		{    
+				distance=distance+1;
+			  GameObject.Find("Start").GetComponent<GUIText>().text =" GO ";
+				GameObject.Find("Warning Text").GetComponent<GUIText>().text ="";
+						
+		}
+		
+		if (HEALTH > 6)
+		{    
+			GameObject.Find("Start").GetComponent<GUIText>().text ="";
+			GameObject.Find("Warning Text").GetComponent<GUIText>().text ="";
+			
+		
+		}
+	}
+	
+	public virtual void Update()
+	{
+		// Taps add 3 to distance only after the countdown passes 5.
+		if (Input.GetMouseButtonDown(0) && HEALTH > 5)
+		{
+				distance=distance+ 3;
+				
+			}
+	}    
+    
+	void Main()
+    {
+		InvokeRepeating("subtract", 2, 1);
+    }
+}
