@@ -23,13 +23,13 @@ public class Sound : MonoBehaviour
 				{
 						GUI.skin.button.normal.background=Mute;
 							gameObject.GetComponent<AudioSource>().mute = false;
-						AudioListener.volume = 0;
+						AudioListener.volume = 1;
 				} 
 				else
 				{
 						GUI.skin.button.normal.background=Loud;
 							gameObject.GetComponent<AudioSource>().mute = true;
-					AudioListener.volume = 1;
+					AudioListener.volume = 0;
 						}
 		}
 	}
