@@ -138,8 +138,9 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text)
 		{
-			drawn.Add(text.Trim());
-			bool click = text.Trim() == clicked;
+			string label = text.Trim();
+			drawn.Add(label);
+			bool click = label == clicked;
 			changed |= click;
 			return click;
 		}
