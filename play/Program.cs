@@ -124,7 +124,7 @@ static void Load(int level)
 	Menu<StoreLink>("Store");
 	Menu<Facebook>("Facebook");
 	Send(null, "Awake");
-	Send(null, "Main");
+	Send(null, "Start");
 }
 
 static void Menu<T>(string name) where T : MonoBehaviour, new()

@@ -20,7 +20,7 @@ public class ForwardMover : MonoBehaviour
                 transform.Translate(Vector3.forward * speed * Time.deltaTime);
         }
     }
-    void Main()
+    void Start()
     {
         // First call after 2 s, then once every second.
         InvokeRepeating("subtract", 2, 1);

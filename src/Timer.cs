@@ -40,7 +40,7 @@ public class Timer : MonoBehaviour
 			}
 	}    
     
-	void Main()
+	void Start()
     {
 		InvokeRepeating("subtract", 2, 1);
     }

@@ -24,7 +24,7 @@ public class player : MonoBehaviour
        	transform.Translate(0, 0, z);
 			}
     }
-    void Main()
+    void Start()
     {
         InvokeRepeating("subtract", 2, 1);
     }

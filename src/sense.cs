@@ -25,7 +25,7 @@ public class sense : MonoBehaviour
 			}
 	}
 	
-	void Main()
+	void Start()
 	{
 		// -1 equals SleepTimeout.NeverSleep, keeping the screen awake.
 		Screen.sleepTimeout=-1;
