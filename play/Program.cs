@@ -50,7 +50,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 			break;
 		case "show":
 			Console.WriteLine($"level {Application.loadedLevel}, time scale {Time.timeScale}, volume {AudioListener.volume}, sleep timeout {Screen.sleepTimeout}");
-			Console.WriteLine("buttons:" + string.Concat(GUI.drawn.Select(label => $" [{label}]")));
+			Console.WriteLine("buttons:" + string.Concat(GUI.drawn.Distinct().Select(label => $" [{label}]")));
 			foreach (var o in GameObject.all)
 			{
 				string renderer = o.GetComponent<Renderer>() is Renderer r ? $" colour {r.material.color}" : "";
@@ -68,7 +68,8 @@ for (string line; (line = Console.ReadLine()) != null;)
 }
 
 // One frame: the events of this frame, every script's Update, the InvokeRepeating calls that are due on game
-// time, every script's OnGUI; then a level that a script asked for is loaded.
+// time, every script's OnGUI twice, as the engine sends it for the click and again to repaint; then a level that
+// a script asked for is loaded.
 static void Frame(Action events = null)
 {
 	Time.deltaTime = 0.1f * Time.timeScale;
@@ -84,6 +85,8 @@ static void Frame(Action events = null)
 				Call(script, method);
 			}
 	GUI.drawn.Clear();
+	Send(null, "OnGUI");
+	GUI.clicked = null;
 	Send(null, "OnGUI");
 	if (Application.nextLevel >= 0)
 		Load(Application.nextLevel);

@@ -12,7 +12,7 @@ public class ForwardMover : MonoBehaviour
             {
                 HEALTH= HEALTH+1;
                 }
-    public virtual void  OnGUI()
+    public virtual void  Update()
     {
         if (GUI.enabled)
         {

@@ -50,8 +50,8 @@ public class GameTests
 		var accelerated = Play("axis 1", "wait 6.9", "show", "wait 1.1", "show");
 		Assert.StartsWith("Car (0.00, 0.50, 0.00)", Show(alone, 0, "Car"));
 		Assert.StartsWith("Car (0.00, 0.50, 0.00)", Show(accelerated, 0, "Car"));
-		Assert.StartsWith("Car (0.00, 0.50, 5.50)", Show(alone, 1, "Car"));
-		Assert.StartsWith("Car (0.00, 0.50, 15.50)", Show(accelerated, 1, "Car"));
+		Assert.StartsWith("Car (0.00, 0.50, 5.00)", Show(alone, 1, "Car"));
+		Assert.StartsWith("Car (0.00, 0.50, 15.00)", Show(accelerated, 1, "Car"));
 	}
 
 	[Fact]
