@@ -22,6 +22,7 @@ public class ForwardMover : MonoBehaviour
     }
     void Start()
     {
+        HEALTH=0;
         // First call after 2 s, then once every second.
         InvokeRepeating("subtract", 2, 1);
     }

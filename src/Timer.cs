@@ -42,6 +42,7 @@ public class Timer : MonoBehaviour
     
 	void Start()
     {
+		HEALTH=0;
 		InvokeRepeating("subtract", 2, 1);
     }
 }

@@ -124,10 +124,12 @@ public class GameTests
 	}
 
 	[Fact]
-	public void RestartReloadsTheLevel()
+	public void RestartReloadsTheLevelAndItsCountdown()
 	{
-		var output = Play("touch Coin 1", "click Restart", "show");
+		var output = Play("wait 8", "touch Coin 1", "click Restart", "wait 2", "show");
+		Assert.StartsWith("Car (0.00, 0.50, 0.00)", Show(output, 0, "Car"));
 		Assert.Contains(" Score=0 ", Show(output, 0, "Car"));
+		Assert.EndsWith("text \"1\"", Show(output, 0, "Start"));
 		Assert.Contains(output, line => line.StartsWith("Coin 1 "));
 	}
 
