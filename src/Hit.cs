@@ -92,7 +92,7 @@ if(Hold==g){
 				GUI.skin = Button;
 				if(GUILayout.Button("Resume",GUILayout.Height(100), GUILayout.Width(250)))
 				{
-					Time.timeScale = 1;
+					Time.timeScale = Hold ? 0 : 1;
 					Paused=false;
 				}
 				GUI.skin = Button;
