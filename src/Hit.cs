@@ -41,7 +41,6 @@ public class Hit : MonoBehaviour
     }
 	 public virtual void  OnGUI()
     {
-		 bool g =true;
 		 //Buutons SCore & Pause
 		 GUI.skin=Scorebtn;
 		// The score display also acts as a pause button.
@@ -57,7 +56,7 @@ Paused=true;
 				Time.timeScale = 0;
 }
 		//all Buttons  Hit or Pause
-if(Hold==g){
+if(Hold){
 		// Shown after a sheep hit.
 		GUILayout.BeginArea(new  Rect ((Screen.width/40), (Screen.height/3), Screen.width, Screen.height));
 				GUILayout.BeginHorizontal();
@@ -82,7 +81,7 @@ if(Hold==g){
 				GUILayout.EndArea();
 		}
 		// Shown after either top button pauses.
-		if(Paused==g){
+		if(Paused){
 				GUILayout.BeginArea(new  Rect ((Screen.width/40), (Screen.height/3), Screen.width, Screen.height));
 				GUILayout.BeginHorizontal();
 				
