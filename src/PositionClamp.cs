@@ -9,10 +9,8 @@ public class PositionClamp : MonoBehaviour
     public virtual void  Update()
     {
         Vector3 position = transform.position;
-        position.x = Mathf.Clamp (transform.position.x, -10, 10);
-        transform.position = position;
-        position = transform.position;
-        position.y = Mathf.Clamp(transform.position.y, 0.5f, 1);
+        position.x = Mathf.Clamp (position.x, -10, 10);
+        position.y = Mathf.Clamp(position.y, 0.5f, 1);
         transform.position = position;
 
     }
