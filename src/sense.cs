@@ -27,7 +27,6 @@ public class sense : MonoBehaviour
 	
 	void Start()
 	{
-		// -1 equals SleepTimeout.NeverSleep, keeping the screen awake.
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 	}
 }
