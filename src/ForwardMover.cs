@@ -5,24 +5,24 @@ public class ForwardMover : MonoBehaviour
 {
     public float speed;
     /// <summary>
-    /// This counter is separate from Timer.HEALTH. Forward motion starts once this one passes 5.
+    /// This counter is separate from Timer.Countdown. Forward motion starts once this one passes 5.
     /// </summary>
-    public static int HEALTH;
+    public static int Countdown;
        public virtual void  subtract()
             {
-                HEALTH= HEALTH+1;
+                Countdown= Countdown+1;
                 }
     public virtual void  Update()
     {
         if (GUI.enabled)
         {
-            if (ForwardMover.HEALTH > 5)
+            if (ForwardMover.Countdown > 5)
                 transform.Translate(Vector3.forward * speed * Time.deltaTime);
         }
     }
     void Start()
     {
-        HEALTH=0;
+        Countdown=0;
         // First call after 2 s, then once every second.
         InvokeRepeating("subtract", 2, 1);
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class Timer : MonoBehaviour
 {
-	public static int HEALTH;
+	public static int Countdown;
 	public int distance;
 	/// <summary>
 	/// Countdown step. Calls 1–5 show the count, call 6 shows " GO ", and call 7 onward clears both
@@ -11,9 +11,9 @@ public class Timer : MonoBehaviour
 	/// </summary>
 	public virtual void  subtract()
 	{
-		HEALTH= HEALTH+1;
-		GameObject.Find("Start").GetComponent<GUIText>().text =""+HEALTH;
-		if (HEALTH > 5)
+		Countdown= Countdown+1;
+		GameObject.Find("Start").GetComponent<GUIText>().text =""+Countdown;
+		if (Countdown > 5)
 		{    
 				distance=distance+1;
 			  GameObject.Find("Start").GetComponent<GUIText>().text =" GO ";
@@ -21,7 +21,7 @@ public class Timer : MonoBehaviour
 						
 		}
 		
-		if (HEALTH > 6)
+		if (Countdown > 6)
 		{    
 			GameObject.Find("Start").GetComponent<GUIText>().text ="";
 			GameObject.Find("Warning Text").GetComponent<GUIText>().text ="";
@@ -33,7 +33,7 @@ public class Timer : MonoBehaviour
 	public virtual void Update()
 	{
 		// Taps add 3 to distance only after the countdown passes 5.
-		if (Input.GetMouseButtonDown(0) && HEALTH > 5)
+		if (Input.GetMouseButtonDown(0) && Countdown > 5)
 		{
 				distance=distance+ 3;
 				
@@ -42,7 +42,7 @@ public class Timer : MonoBehaviour
     
 	void Start()
     {
-		HEALTH=0;
+		Countdown=0;
 		InvokeRepeating("subtract", 2, 1);
     }
 }

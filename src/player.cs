@@ -17,7 +17,7 @@ public class player : MonoBehaviour
 	 
     public virtual void  Update()
     { 
-		// Uses its own per-instance counter, not Timer.HEALTH.
+		// Uses its own per-instance counter, not Timer.Countdown.
 		if(HEALTH>5){
         float z = Input.GetAxis("Vertical") * speed;
         z *= Time.deltaTime;

@@ -10,7 +10,7 @@ public class sense : MonoBehaviour
 		}
 	public virtual void  Update()
 	{
-		if(Timer.HEALTH>5){
+		if(Timer.Countdown>5){
 			var dir= Vector3.zero;
 			dir.x =Input.acceleration.x;
 			
